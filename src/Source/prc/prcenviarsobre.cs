@@ -1,0 +1,438 @@
+using System;
+using System.Data;
+using GeneXus.Data.NTier;
+using GeneXus.Data.NTier.ADO;
+using GeneXus.Procedure;
+using GeneXus.Utils;
+using GeneXus.Programs;
+namespace GeneXus.Programs {
+   public class prcenviarsobre : GXProcedure
+   {
+      public prcenviarsobre( )
+      {
+         context = new GeneXus.Application.GxContext( );
+         DataStoreUtil.LoadDataStores( context);
+         dsDefault = context.GetDataStore("Default");
+         IsMain = true;
+         context.SetDefaultTheme("Classic");
+      }
+
+      public prcenviarsobre( IGxContext context )
+      {
+         this.context = context;
+         IsMain = false;
+         dsDefault = context.GetDataStore("Default");
+      }
+
+      public void release( )
+      {
+      }
+
+      public void execute( long aP0_EmpresaID ,
+                           long aP1_SobreId )
+      {
+         this.AV9EmpresaID = aP0_EmpresaID;
+         this.AV11SobreId = aP1_SobreId;
+         initialize();
+         executePrivate();
+      }
+
+      public void executeSubmit( long aP0_EmpresaID ,
+                                 long aP1_SobreId )
+      {
+         prcenviarsobre objprcenviarsobre;
+         objprcenviarsobre = new prcenviarsobre();
+         objprcenviarsobre.AV9EmpresaID = aP0_EmpresaID;
+         objprcenviarsobre.AV11SobreId = aP1_SobreId;
+         objprcenviarsobre.context.SetSubmitInitialConfig(context);
+         objprcenviarsobre.initialize();
+         System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback( executePrivateCatch ), objprcenviarsobre);
+      }
+
+      private void executePrivateCatch( object stateInfo )
+      {
+         try
+         {
+            ((prcenviarsobre)stateInfo).executePrivate();
+         }
+         catch ( Exception e )
+         {
+            GXUtil.SaveToEventLog("Design", e);
+            throw;
+         }
+      }
+
+      private void executePrivate( )
+      {
+         /* Using cursor P00092 */
+         pr_default.execute(0, new Object[] {AV9EmpresaID, AV11SobreId});
+         while ( (pr_default.getStatus(0) != 101) )
+         {
+            A202SobreEnviado = P00092_A202SobreEnviado[0];
+            A157SobreId = P00092_A157SobreId[0];
+            A1EmpresaId = P00092_A1EmpresaId[0];
+            A195SobreXMLGenerado = P00092_A195SobreXMLGenerado[0];
+            A229SobreErrorWS = P00092_A229SobreErrorWS[0];
+            A204SobreRespuestaDGI = P00092_A204SobreRespuestaDGI[0];
+            A210SobreEstado = P00092_A210SobreEstado[0];
+            A197SobreIdReceptor = P00092_A197SobreIdReceptor[0];
+            A198SobreConsultaParm = P00092_A198SobreConsultaParm[0];
+            A199SobreConsultaFechaHora = P00092_A199SobreConsultaFechaHora[0];
+            AV20newline = "\r";
+            AV21empty = "";
+            A195SobreXMLGenerado = StringUtil.StringReplace( A195SobreXMLGenerado, AV20newline, AV21empty);
+            AV15WS_eFacturaData.gxTpr_Xmldata = A195SobreXMLGenerado;
+            GXt_char1 = AV14CertName;
+            new prcgetcertname(context ).execute(  AV9EmpresaID, out  GXt_char1) ;
+            AV14CertName = GXt_char1;
+            GXt_char1 = AV17CNCertName;
+            new prcgetparm(context ).execute(  "CNCertName", out  GXt_char1) ;
+            AV17CNCertName = GXt_char1;
+            try
+            {
+               GXt_SdtWS_eFacturaData2 = AV16WS_eFacturaDataResult;
+               new calldgiwebservice(context ).execute(  1,  AV15WS_eFacturaData,  AV14CertName,  AV17CNCertName, out  GXt_SdtWS_eFacturaData2) ;
+               AV16WS_eFacturaDataResult = GXt_SdtWS_eFacturaData2;
+               A229SobreErrorWS = "";
+            }
+            catch ( System.Exception e )
+            {
+               AV22errormsg = e.ToString();
+               A229SobreErrorWS = "Respuesta invocar WS : " + AV15WS_eFacturaData.gxTpr_Xmldata + StringUtil.NewLine( ) + AV22errormsg;
+            }
+            if ( StringUtil.StrCmp(A229SobreErrorWS, "") == 0 )
+            {
+               try
+               {
+                  AV13ACKSobre.FromXml(AV16WS_eFacturaDataResult.gxTpr_Xmldata, "");
+               }
+               catch ( System.Exception e )
+               {
+                  AV19SobreErrorWS = e.ToString();
+                  A229SobreErrorWS = AV16WS_eFacturaDataResult.gxTpr_Xmldata + "-" + AV19SobreErrorWS;
+               }
+            }
+            A204SobreRespuestaDGI = AV16WS_eFacturaDataResult.gxTpr_Xmldata;
+            if ( StringUtil.StrCmp(AV13ACKSobre.gxTpr_Detalle.gxTpr_Estado, "AS") == 0 )
+            {
+               new prccfeactualizasobreestado(context ).execute(  A1EmpresaId,  A157SobreId,  "CT") ;
+               A202SobreEnviado = true;
+               A210SobreEstado = "AS";
+               A197SobreIdReceptor = AV13ACKSobre.gxTpr_Caratula.gxTpr_Idreceptor;
+               A198SobreConsultaParm = AV13ACKSobre.gxTpr_Detalle.gxTpr_Paramconsulta.gxTpr_Token;
+               GXt_dtime3 = A199SobreConsultaFechaHora;
+               new prcstringdgiafecha(context ).execute(  AV13ACKSobre.gxTpr_Detalle.gxTpr_Paramconsulta.gxTpr_Fechahora, out  GXt_dtime3) ;
+               A199SobreConsultaFechaHora = GXt_dtime3;
+            }
+            if ( StringUtil.StrCmp(AV13ACKSobre.gxTpr_Detalle.gxTpr_Estado, "BS") == 0 )
+            {
+               new prccfeactualizasobreestado(context ).execute(  A1EmpresaId,  A157SobreId,  "BS") ;
+               A202SobreEnviado = true;
+               A210SobreEstado = "BS";
+               /* Execute user subroutine: S1166 */
+               S1166 ();
+               if ( returnInSub )
+               {
+                  pr_default.close(0);
+                  cleanup();
+                  if (true) return;
+               }
+            }
+            /* Using cursor P00093 */
+            pr_default.execute(1, new Object[] {A202SobreEnviado, A195SobreXMLGenerado, A229SobreErrorWS, A204SobreRespuestaDGI, A210SobreEstado, A197SobreIdReceptor, A198SobreConsultaParm, A199SobreConsultaFechaHora, A1EmpresaId, A157SobreId});
+            pr_default.close(1);
+            dsDefault.SmartCacheProvider.SetUpdated("Sobre") ;
+            if (true) break;
+         }
+         pr_default.close(0);
+         cleanup();
+      }
+
+      protected void S1166( )
+      {
+         AV26GXV1 = 1;
+         while ( ( AV26GXV1 <= AV13ACKSobre.gxTpr_Detalle.gxTpr_Motivosrechazo.Count ) )
+         {
+            AV12ACKMotivosRechazoCF = ((SdtACKMotivosRechazoCF)AV13ACKSobre.gxTpr_Detalle.gxTpr_Motivosrechazo.Item(AV26GXV1));
+            AV27GXLvl68 = 0;
+            /* Using cursor P00094 */
+            pr_default.execute(2, new Object[] {AV9EmpresaID, AV11SobreId, AV12ACKMotivosRechazoCF.gxTpr_Motivo});
+            while ( (pr_default.getStatus(2) != 101) )
+            {
+               A205SobreMotivo = P00094_A205SobreMotivo[0];
+               A157SobreId = P00094_A157SobreId[0];
+               A1EmpresaId = P00094_A1EmpresaId[0];
+               AV27GXLvl68 = 1;
+               /* Exiting from a For First loop. */
+               if (true) break;
+            }
+            pr_default.close(2);
+            if ( AV27GXLvl68 == 0 )
+            {
+               A1EmpresaId = AV9EmpresaID;
+               A157SobreId = AV11SobreId;
+               A205SobreMotivo = AV12ACKMotivosRechazoCF.gxTpr_Motivo;
+               A206SobreGlosa = AV12ACKMotivosRechazoCF.gxTpr_Glosa;
+               /* Using cursor P00095 */
+               pr_default.execute(3, new Object[] {A1EmpresaId, A157SobreId, A205SobreMotivo, A206SobreGlosa});
+               pr_default.close(3);
+               dsDefault.SmartCacheProvider.SetUpdated("SobreRechazoDGI");
+               if ( (pr_default.getStatus(3) == 1) )
+               {
+                  context.Gx_err = 1;
+                  Gx_emsg = (String)(context.GetMessage( "GXM_noupdate", ""));
+               }
+               else
+               {
+                  context.Gx_err = 0;
+                  Gx_emsg = "";
+               }
+            }
+            AV26GXV1 = (int)(AV26GXV1+1);
+         }
+      }
+
+      public void cleanup( )
+      {
+         context.CommitDataStores("prcEnviarSobre");
+         CloseOpenCursors();
+         if ( IsMain )
+         {
+            context.CloseConnections();
+         }
+         exitApplication();
+      }
+
+      protected void CloseOpenCursors( )
+      {
+      }
+
+      public override void initialize( )
+      {
+         scmdbuf = "";
+         P00092_A202SobreEnviado = new bool[] {false} ;
+         P00092_A157SobreId = new long[1] ;
+         P00092_A1EmpresaId = new long[1] ;
+         P00092_A195SobreXMLGenerado = new string[] {""} ;
+         P00092_A229SobreErrorWS = new string[] {""} ;
+         P00092_A204SobreRespuestaDGI = new string[] {""} ;
+         P00092_A210SobreEstado = new string[] {""} ;
+         P00092_A197SobreIdReceptor = new long[1] ;
+         P00092_A198SobreConsultaParm = new string[] {""} ;
+         P00092_A199SobreConsultaFechaHora = new DateTime[] {DateTime.MinValue} ;
+         A195SobreXMLGenerado = "";
+         A229SobreErrorWS = "";
+         A204SobreRespuestaDGI = "";
+         A210SobreEstado = "";
+         A198SobreConsultaParm = "";
+         A199SobreConsultaFechaHora = (DateTime)(DateTime.MinValue);
+         AV20newline = "";
+         AV21empty = "";
+         AV15WS_eFacturaData = new SdtWS_eFacturaData(context);
+         AV14CertName = "";
+         AV17CNCertName = "";
+         GXt_char1 = "";
+         AV16WS_eFacturaDataResult = new SdtWS_eFacturaData(context);
+         GXt_SdtWS_eFacturaData2 = new SdtWS_eFacturaData(context);
+         AV22errormsg = "";
+         AV13ACKSobre = new SdtACKSobre(context);
+         AV19SobreErrorWS = "";
+         GXt_dtime3 = (DateTime)(DateTime.MinValue);
+         AV12ACKMotivosRechazoCF = new SdtACKMotivosRechazoCF(context);
+         P00094_A205SobreMotivo = new string[] {""} ;
+         P00094_A157SobreId = new long[1] ;
+         P00094_A1EmpresaId = new long[1] ;
+         A205SobreMotivo = "";
+         A206SobreGlosa = "";
+         Gx_emsg = "";
+         pr_default = new DataStoreProvider(context, new prcenviarsobre__default(),
+            new Object[][] {
+                new Object[] {
+               P00092_A202SobreEnviado, P00092_A157SobreId, P00092_A1EmpresaId, P00092_A195SobreXMLGenerado, P00092_A229SobreErrorWS, P00092_A204SobreRespuestaDGI, P00092_A210SobreEstado, P00092_A197SobreIdReceptor, P00092_A198SobreConsultaParm, P00092_A199SobreConsultaFechaHora
+               }
+               , new Object[] {
+               }
+               , new Object[] {
+               P00094_A205SobreMotivo, P00094_A157SobreId, P00094_A1EmpresaId
+               }
+               , new Object[] {
+               }
+            }
+         );
+         /* Execute Start event if defined. */
+         context.Gx_err = 0;
+      }
+
+      private short AV27GXLvl68 ;
+      private int AV26GXV1 ;
+      private int GX_INS33 ;
+      private long AV9EmpresaID ;
+      private long AV11SobreId ;
+      private long A157SobreId ;
+      private long A1EmpresaId ;
+      private long A197SobreIdReceptor ;
+      private String scmdbuf ;
+      private String A210SobreEstado ;
+      private String GXt_char1 ;
+      private String Gx_emsg ;
+      private DateTime A199SobreConsultaFechaHora ;
+      private DateTime GXt_dtime3 ;
+      private bool A202SobreEnviado ;
+      private bool returnInSub ;
+      private String A195SobreXMLGenerado ;
+      private String A229SobreErrorWS ;
+      private String A204SobreRespuestaDGI ;
+      private String AV19SobreErrorWS ;
+      private String A198SobreConsultaParm ;
+      private String AV20newline ;
+      private String AV21empty ;
+      private String AV14CertName ;
+      private String AV17CNCertName ;
+      private String AV22errormsg ;
+      private String A205SobreMotivo ;
+      private String A206SobreGlosa ;
+      private IGxDataStore dsDefault ;
+      private IDataStoreProvider pr_default ;
+      private bool[] P00092_A202SobreEnviado ;
+      private long[] P00092_A157SobreId ;
+      private long[] P00092_A1EmpresaId ;
+      private String[] P00092_A195SobreXMLGenerado ;
+      private String[] P00092_A229SobreErrorWS ;
+      private String[] P00092_A204SobreRespuestaDGI ;
+      private String[] P00092_A210SobreEstado ;
+      private long[] P00092_A197SobreIdReceptor ;
+      private String[] P00092_A198SobreConsultaParm ;
+      private DateTime[] P00092_A199SobreConsultaFechaHora ;
+      private String[] P00094_A205SobreMotivo ;
+      private long[] P00094_A157SobreId ;
+      private long[] P00094_A1EmpresaId ;
+      private SdtACKMotivosRechazoCF AV12ACKMotivosRechazoCF ;
+      private SdtACKSobre AV13ACKSobre ;
+      private SdtWS_eFacturaData AV15WS_eFacturaData ;
+      private SdtWS_eFacturaData AV16WS_eFacturaDataResult ;
+      private SdtWS_eFacturaData GXt_SdtWS_eFacturaData2 ;
+   }
+
+   public class prcenviarsobre__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+          new ForEachCursor(def[0])
+         ,new UpdateCursor(def[1])
+         ,new ForEachCursor(def[2])
+         ,new UpdateCursor(def[3])
+          };
+      }
+
+      private static CursorDef[] def;
+      private void cursorDefinitions( )
+      {
+         if ( def == null )
+         {
+          Object[] prmP00095;
+          prmP00095 = new Object[] {
+          new Object[] {"@EmpresaId",SqlDbType.Decimal,18,0} ,
+          new Object[] {"@SobreId",SqlDbType.Decimal,18,0} ,
+          new Object[] {"@SobreMotivo",SqlDbType.VarChar,2,0} ,
+          new Object[] {"@SobreGlosa",SqlDbType.VarChar,120,0}
+          };
+          Object[] prmP00093;
+          prmP00093 = new Object[] {
+          new Object[] {"@SobreEnviado",SqlDbType.Bit,4,0} ,
+          new Object[] {"@SobreXMLGenerado",SqlDbType.VarChar,8080,0} ,
+          new Object[] {"@SobreErrorWS",SqlDbType.VarChar,8080,0} ,
+          new Object[] {"@SobreRespuestaDGI",SqlDbType.VarChar,8080,0} ,
+          new Object[] {"@SobreEstado",SqlDbType.VarChar,2,0} ,
+          new Object[] {"@SobreIdReceptor",SqlDbType.Decimal,18,0} ,
+          new Object[] {"@SobreConsultaParm",SqlDbType.VarChar,36,0} ,
+          new Object[] {"@SobreConsultaFechaHora",SqlDbType.DateTime,8,0} ,
+          new Object[] {"@EmpresaId",SqlDbType.Decimal,18,0} ,
+          new Object[] {"@SobreId",SqlDbType.Decimal,18,0}
+          };
+          Object[] prmP00092;
+          prmP00092 = new Object[] {
+          new Object[] {"@AV9EmpresaID",SqlDbType.Decimal,18,0} ,
+          new Object[] {"@AV11SobreId",SqlDbType.Decimal,18,0}
+          };
+          Object[] prmP00094;
+          prmP00094 = new Object[] {
+          new Object[] {"@AV9EmpresaID",SqlDbType.Decimal,18,0} ,
+          new Object[] {"@AV11SobreId",SqlDbType.Decimal,18,0} ,
+          new Object[] {"@AV12ACKMotivosR__1",SqlDbType.VarChar,2,0}
+          };
+          def= new CursorDef[] {
+              new CursorDef("P00092", "SELECT [SobreEnviado], [SobreId], [EmpresaId], [SobreXMLGenerado], [SobreErrorWS], [SobreRespuestaDGI], [SobreEstado], [SobreIdReceptor], [SobreConsultaParm], [SobreConsultaFechaHora] FROM [Sobre] WITH (UPDLOCK) WHERE [EmpresaId] = @AV9EmpresaID and [SobreId] = @AV11SobreId ORDER BY [EmpresaId], [SobreId]  OPTION (OPTIMIZE FOR (@AV9EmpresaID = 20931, @AV11SobreId = 33)) ",true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP00092,1, GxCacheFrequency.OFF ,false,false )
+             ,new CursorDef("P00093", "UPDATE [Sobre] SET [SobreEnviado]=@SobreEnviado, [SobreXMLGenerado]=@SobreXMLGenerado, [SobreErrorWS]=@SobreErrorWS, [SobreRespuestaDGI]=@SobreRespuestaDGI, [SobreEstado]=@SobreEstado, [SobreIdReceptor]=@SobreIdReceptor, [SobreConsultaParm]=@SobreConsultaParm, [SobreConsultaFechaHora]=@SobreConsultaFechaHora  WHERE [EmpresaId] = @EmpresaId AND [SobreId] = @SobreId", GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, prmP00093)
+             ,new CursorDef("P00094", "SELECT [SobreMotivo], [SobreId], [EmpresaId] FROM [SobreRechazoDGI] WHERE [EmpresaId] = @AV9EmpresaID and [SobreId] = @AV11SobreId and [SobreMotivo] = @AV12ACKMotivosR__1 ORDER BY [EmpresaId], [SobreId], [SobreMotivo]  OPTION (OPTIMIZE FOR (@AV9EmpresaID = 20931, @AV11SobreId = 33)) ",true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP00094,100, GxCacheFrequency.OFF ,false,false )
+             ,new CursorDef("P00095", "INSERT INTO [SobreRechazoDGI]([EmpresaId], [SobreId], [SobreMotivo], [SobreGlosa]) VALUES(@EmpresaId, @SobreId, @SobreMotivo, @SobreGlosa)", GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, prmP00095)
+          };
+       }
+    }
+
+    public void getResults( int cursor ,
+                            IFieldGetter rslt ,
+                            Object[] buf )
+    {
+       switch ( cursor )
+       {
+             case 0 :
+                ((bool[]) buf[0])[0] = rslt.GetBool(1);
+                ((long[]) buf[1])[0] = rslt.GetLong(2);
+                ((long[]) buf[2])[0] = rslt.GetLong(3);
+                ((String[]) buf[3])[0] = rslt.GetString(4, 8080);
+                ((String[]) buf[4])[0] = rslt.GetString(5, 8080);
+                ((String[]) buf[5])[0] = rslt.GetString(6, 8080);
+                ((String[]) buf[6])[0] = rslt.GetString(7, 2);
+                ((long[]) buf[7])[0] = rslt.GetLong(8);
+                ((String[]) buf[8])[0] = rslt.GetString(9, 36);
+                ((DateTime[]) buf[9])[0] = rslt.GetGXDateTime(10);
+                return;
+             case 2 :
+                ((String[]) buf[0])[0] = rslt.GetString(1, 2);
+                ((long[]) buf[1])[0] = rslt.GetLong(2);
+                ((long[]) buf[2])[0] = rslt.GetLong(3);
+                return;
+       }
+    }
+
+    public void setParameters( int cursor ,
+                               IFieldSetter stmt ,
+                               Object[] parms )
+    {
+       switch ( cursor )
+       {
+             case 0 :
+                stmt.SetParameter(1, (long)parms[0]);
+                stmt.SetParameter(2, (long)parms[1]);
+                return;
+             case 1 :
+                stmt.SetParameter(1, (bool)parms[0]);
+                stmt.SetParameter(2, (String)parms[1]);
+                stmt.SetParameter(3, (String)parms[2]);
+                stmt.SetParameter(4, (String)parms[3]);
+                stmt.SetParameter(5, (String)parms[4]);
+                stmt.SetParameter(6, (long)parms[5]);
+                stmt.SetParameter(7, (String)parms[6]);
+                stmt.SetParameter(8, (DateTime)parms[7]);
+                stmt.SetParameter(9, (long)parms[8]);
+                stmt.SetParameter(10, (long)parms[9]);
+                return;
+             case 2 :
+                stmt.SetParameter(1, (long)parms[0]);
+                stmt.SetParameter(2, (long)parms[1]);
+                stmt.SetParameter(3, (String)parms[2]);
+                return;
+             case 3 :
+                stmt.SetParameter(1, (long)parms[0]);
+                stmt.SetParameter(2, (long)parms[1]);
+                stmt.SetParameter(3, (String)parms[2]);
+                stmt.SetParameter(4, (String)parms[3]);
+                return;
+       }
+    }
+
+ }
+
+}
