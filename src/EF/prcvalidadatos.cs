@@ -506,9 +506,9 @@ namespace GeneXus.Programs {
 			switch ( cursor )
 			{
 						case 0 :
-							stmt.SetParameter(0, (long)parms[0]);
-							stmt.SetParameterDatetime(1, (DateTime)parms[1]);
-							stmt.SetParameter(2, (long)parms[2]);
+							stmt.SetParameter(1, (long)parms[0]);
+							stmt.SetParameterDatetime(2, (DateTime)parms[1]);
+							stmt.SetParameter(3, (long)parms[2]);
 							break;
 			}
 		}

@@ -527,9 +527,9 @@ namespace GeneXus.Programs
                A224FECabAptaResumen = true;
                n224FECabAptaResumen = false;
             }
-            A315FEQRImageName = FileUtil.GetFileType( A314FEQRImage);
+            A315FEQRImageName = FileUtil.GetFileName( A314FEQRImage);
             n315FEQRImageName = false;
-            A316FEQRImageType = FileUtil.GetFileName( A314FEQRImage);
+            A316FEQRImageType = FileUtil.GetFileType( A314FEQRImage);
             n316FEQRImageType = false;
             /* Using cursor P00074 */
             pr_default.execute(1, new Object[] {n103FECabEstadoFactura, A103FECabEstadoFactura, n224FECabAptaResumen, A224FECabAptaResumen, n225FECabSuperaTope, A225FECabSuperaTope, n14FEEMIRUCEmisor, A14FEEMIRUCEmisor, n154FEError, A154FEError, n104FECabFechaResumen, A104FECabFechaResumen, n5FEIDDocSerie, A5FEIDDocSerie, n6FEIDDocNro, A6FEIDDocNro, n107FECAENA, A107FECAENA, n105FECAEDnro, A105FECAEDnro, n106FECAEHnro, A106FECAEHnro, n108FECAEFA, A108FECAEFA, n109FECAEFVD, A109FECAEFVD, n102FECabTmstFirma, A102FECabTmstFirma, n232FEEstadoEntreEmpresas, A232FEEstadoEntreEmpresas, n180FECorreoReceptor, A180FECorreoReceptor, n156FEXMLFirmadoSinSobre, A156FEXMLFirmadoSinSobre, n231FEHash, A231FEHash, n259FEQRLink, A259FEQRLink, n209FEXMLFirmadoSinSobreAdenda, A209FEXMLFirmadoSinSobreAdenda, n314FEQRImage, A314FEQRImage, n315FEQRImageName, A315FEQRImageName, n316FEQRImageType, A316FEQRImageType, A1EmpresaId, A2FEFechaAlta, A3FECabId});
