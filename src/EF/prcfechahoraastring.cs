@@ -91,7 +91,7 @@ namespace GeneXus.Programs {
 			new prcconvnumeroastring2d(context ).execute( ((short)(DateTimeUtil.Month( AV10Fecha ))), out  GXt_char3) ;
 			GXt_char2 = AV9FechaHoraString;
 			new prcconvnumeroastring2d(context ).execute( ((short)(DateTimeUtil.Day( AV10Fecha ))), out  GXt_char2) ;
-			AV9FechaHoraString = StringUtil.Str( (decimal)(DateTimeUtil.Year( AV10Fecha )), 10, 0) + "-" + GXt_char3 + "-" + GXt_char2 + "T" + AV11horaString + "Z";
+			AV9FechaHoraString = StringUtil.Trim( StringUtil.Str( (decimal)(DateTimeUtil.Year( AV10Fecha )), 10, 0)) + "-" + GXt_char3 + "-" + GXt_char2 + "T" + AV11horaString + "Z";
 			cleanup();
 		}
 

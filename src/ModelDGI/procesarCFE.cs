@@ -502,6 +502,7 @@ namespace GeneXus.Programs
                {
                   AV60ErrCode = 2;
                   AV61ErrDes = e.ToString();
+                  AV58AbsolutePath = "";
                }
                A314FEQRImage = AV58AbsolutePath;
                n314FEQRImage = false;

@@ -15,7 +15,7 @@ namespace EFactura.Tests
       public void FechaHoraAString( int y, int m, int d, int h, int mi, int s, string esperado )
       {
          new prcfechahoraastring(new GxContext()).execute(new DateTime(y, m, d, h, mi, s), out string texto);
-         Assert.Equal(esperado, texto.Trim());
+         Assert.Equal(esperado, texto);
       }
 
       private static (bool ok, string serie, int nro) DameCae( GxContext context, DateTime fecha )

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using DgiWs;
+using GeneXus.Application;
 using GeneXus.Programs;
 using Xunit;
 
@@ -60,6 +61,19 @@ namespace EFactura.Tests
          Assert.Contains("<Estado>AS</Estado>", (string)Sobre(db, "SobreRespuestaDGI"));
          Assert.Equal("CT,CT", Estados(db));
          Assert.Equal(0L, db.Scalar("SELECT COUNT(*) FROM SobreRechazoDGI"));
+      }
+
+      [Fact]
+      public void AnOperationOtherThanReceptionIsNotSentAsAReception( )
+      {
+         using var db = new TestDb();
+         using var dgi = new DgiService();
+         string url = FreeUrl();
+         dgi.Start(url);
+         db.Exec("INSERT INTO Parametro VALUES ('URL_DGI', @p0)", url);
+         var data = new SdtWS_eFacturaData(new GxContext()) { gxTpr_Xmldata = "<EnvioCFE xmlns=\"http://cfe.dgi.gub.uy\"><Caratula><CantCFE>0</CantCFE></Caratula></EnvioCFE>" };
+
+         Assert.Throws<NotSupportedException>(() => new calldgiwebservice(new GxContext()).execute(2, data, "", "", out _));
       }
 
       [Fact]

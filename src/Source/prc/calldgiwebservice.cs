@@ -35,6 +35,10 @@ namespace GeneXus.Programs {
 
       void executePrivate( )
       {
+         if ( AV8operation != 1 )
+         {
+            throw new NotSupportedException( "Operación " + AV8operation + " no soportada");
+         }
          AV13Metodo = "EFACRECEPCIONSOBRE";
          GXt_char1 = "";
          new prcgetparm(context ).execute(  "URL_DGI", out  GXt_char1) ;
