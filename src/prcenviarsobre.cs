@@ -378,21 +378,21 @@ namespace GeneXus.Programs {
        switch ( cursor )
        {
              case 0 :
-                ((bool[]) buf[0])[0] = rslt.GetBool(1);
-                ((long[]) buf[1])[0] = rslt.GetLong(2);
-                ((long[]) buf[2])[0] = rslt.GetLong(3);
-                ((String[]) buf[3])[0] = rslt.GetString(4, 8080);
-                ((String[]) buf[4])[0] = rslt.GetString(5, 8080);
-                ((String[]) buf[5])[0] = rslt.GetString(6, 8080);
-                ((String[]) buf[6])[0] = rslt.GetString(7, 2);
-                ((long[]) buf[7])[0] = rslt.GetLong(8);
-                ((String[]) buf[8])[0] = rslt.GetString(9, 36);
-                ((DateTime[]) buf[9])[0] = rslt.GetGXDateTime(10);
+                ((bool[]) buf[0])[0] = rslt.getBool(1);
+                ((long[]) buf[1])[0] = rslt.getLong(2);
+                ((long[]) buf[2])[0] = rslt.getLong(3);
+                ((String[]) buf[3])[0] = rslt.getString(4, 8080);
+                ((String[]) buf[4])[0] = rslt.getString(5, 8080);
+                ((String[]) buf[5])[0] = rslt.getString(6, 8080);
+                ((String[]) buf[6])[0] = rslt.getString(7, 2);
+                ((long[]) buf[7])[0] = rslt.getLong(8);
+                ((String[]) buf[8])[0] = rslt.getString(9, 36);
+                ((DateTime[]) buf[9])[0] = rslt.getGXDateTime(10);
                 return;
              case 2 :
-                ((String[]) buf[0])[0] = rslt.GetString(1, 2);
-                ((long[]) buf[1])[0] = rslt.GetLong(2);
-                ((long[]) buf[2])[0] = rslt.GetLong(3);
+                ((String[]) buf[0])[0] = rslt.getString(1, 2);
+                ((long[]) buf[1])[0] = rslt.getLong(2);
+                ((long[]) buf[2])[0] = rslt.getLong(3);
                 return;
        }
     }

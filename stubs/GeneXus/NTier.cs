@@ -91,10 +91,6 @@ namespace GeneXus.Data.NTier
       DateTime getGXDate( int i );
       DateTime getGXDateTime( int i );
       bool wasNull( int i );
-      long GetLong( int i );
-      bool GetBool( int i );
-      string GetString( int i, int length );
-      DateTime GetGXDateTime( int i );
    }
 
    public interface IFieldSetter
@@ -191,10 +187,6 @@ namespace GeneXus.Data.NTier
       public string getLongVarchar( int i ) => getVarchar(i);
       public DateTime getGXDate( int i ) => getGXDateTime(i).Date;
       public DateTime getGXDateTime( int i ) => Value(i) == null ? DateTime.MinValue : DateTime.Parse(getVarchar(i), CultureInfo.InvariantCulture);
-      public long GetLong( int i ) => getLong(i);
-      public bool GetBool( int i ) => getBool(i);
-      public string GetString( int i, int length ) => getString(i, length);
-      public DateTime GetGXDateTime( int i ) => getGXDateTime(i);
    }
 
    public interface ICursor
