@@ -985,7 +985,7 @@ namespace GeneXus.Programs
           new ParDef("FEHash",GXType.Char,40,0){Nullable=true} ,
           new ParDef("FEQRLink",GXType.VarChar,300,0){Nullable=true} ,
           new ParDef("FEXMLFirmadoSinSobreAdenda",GXType.VarChar,2097152,0){Nullable=true} ,
-          new ParDef("FEQRImage",GXType.MLOString,2097152,0){Nullable=true} ,
+          new ParDef("FEQRImage",GXType.LongVarChar,2097152,0){Nullable=true} ,
           new ParDef("FEQRImageName",GXType.Char,300,0){Nullable=true} ,
           new ParDef("FEQRImageType",GXType.Char,300,0){Nullable=true} ,
           new ParDef("EmpresaId",GXType.Int64,12,0) ,

@@ -16,7 +16,7 @@ namespace GeneXus.Data.NTier
 
    public enum GxCacheFrequency { OFF = 0 }
 
-   public enum GXType { Int16, Int32, Int64, Number, Decimal, Boolean, Char, NChar, VarChar, LongVarChar, MLOString, Date, DateTime, DateTime2 }
+   public enum GXType { Int16, Int32, Int64, Number, Decimal, Boolean, Char, NChar, VarChar, LongVarChar, Date, DateTime, DateTime2 }
 
    public class SmartCacheProvider
    {
