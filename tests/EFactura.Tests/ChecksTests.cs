@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EFactura.Tests
 {
-   /* The checks, formats and CAE numbering that procesarcfe relies on, through the first commit's procedures. */
+   /* The checks, formats and CAE numbering that procesarcfe relies on, through the procedures themselves. */
    public class ChecksTests
    {
       [Theory]
